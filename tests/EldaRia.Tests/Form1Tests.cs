@@ -80,15 +80,15 @@ namespace EldaRia.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     {
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        FieldInfo owner = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                        var browser = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as FolderBrowserDialog;
                         if (text != null)
                         {
                             texts.Add((string)text.GetValue(f));
                             f.DialogResult = answer;
                         }
-                        else if (owner != null && owner.GetValue(f) is FolderBrowserDialog)
+                        else if (browser != null)
                         {
-                            ((FolderBrowserDialog)owner.GetValue(f)).SelectedPath = folder;
+                            browser.SelectedPath = folder;
                             f.DialogResult = DialogResult.OK;
                         }
                     }
