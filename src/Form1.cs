@@ -176,6 +176,11 @@ namespace EldaRia
         private bool SalvaDati()
         {
             bool ok = false;
+            if (!IsLocalFolder(this.ui_input_path.Text))
+            {
+                MessageBox.Show("Attenzione, immettere un percorso valido.\nSono consentiti solo i percorsi locali.");
+                return ok;
+            }
             service.basedir = this.ui_input_path.Text;
             // The designer limits the ranges (port 1024–65535, the two counts 1–30) and uses no
             // decimals, so these whole values always fit an int.
