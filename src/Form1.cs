@@ -128,7 +128,7 @@ namespace EldaRia
             }
             this.ui_npack.Value = service.npack;
             this.ui_rpt.Value = service.nrpt;
-            SalvatagggioDisponibile(true);
+            SalvataggioDisponibile(true);
         }
  
         private void CaricaDatiFile(SOLROTIAHubSvc service)
@@ -145,10 +145,10 @@ namespace EldaRia
 
         private void OnChangePath(object sender, EventArgs e)
         {
-            SalvatagggioDisponibile(true);
+            SalvataggioDisponibile(true);
         }
 
-        private void SalvatagggioDisponibile(bool v)
+        private void SalvataggioDisponibile(bool v)
         {
             this.ui_btn_salva.Enabled = v;
         }
@@ -165,7 +165,7 @@ namespace EldaRia
                 MessageBox.Show("Salvataggio dati eseguito correttamente.\n\nSi ricorda di riavvare il connettore fep/var hub affinchè le modifiche siano effettivamente acquisite", "Salvataggio SOLROTIAHubSvc", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 // Disabling Save marks the data as stored, so closing afterwards does not prompt
                 // again.
-                SalvatagggioDisponibile(false);
+                SalvataggioDisponibile(false);
             }
             else
             {
