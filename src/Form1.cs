@@ -24,7 +24,7 @@ namespace EldaRia
         /// </summary>
         private void OnClickBtnSelectPathXml(object sender, EventArgs e)
         {
-            using (FolderBrowserDialog fbd = new FolderBrowserDialog() {})
+            using (FolderBrowserDialog fbd = new FolderBrowserDialog())
             {
                 if (fbd.ShowDialog() == DialogResult.OK)
                 {
@@ -82,7 +82,7 @@ namespace EldaRia
         private void LoadDataFromFile()
         {
             service = new SOLROTIAHubSvc();
-            SOLROTIAHubSvc servicefromxml = new SOLROTIAHubSvc();
+            SOLROTIAHubSvc servicefromxml;
 
             // On a typical system this gives C:\ProgramData\zalsalin\SOLROTIAHubSvc\SOLROTIAHubSvc.cfg.
             XML_FILEPATH = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\" + XML_DIR + XML_FILE;

@@ -56,13 +56,13 @@ namespace EldaRia
         /// </summary>
         public SOLROTIAHubSvc Deserialize(string path)
         {
-            SOLROTIAHubSvc service = new SOLROTIAHubSvc();
+            SOLROTIAHubSvc service;
             XmlSerializer serializer = new XmlSerializer(typeof(SOLROTIAHubSvc));
             StreamReader reader = null;
 
             try
             {
-                reader = new System.IO.StreamReader(path);
+                reader = new StreamReader(path);
 
                 try
                 {
