@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.IO;
 using System.Xml.Serialization;
-using System.Windows.Forms;
 using System.Xml;
 
 namespace EldaRia
